@@ -95,9 +95,9 @@ namespace WindowsFormsApp1
                 {
                     try
                     {
-                        IPAddress ip = IPAddress.Parse("10.10.100.254");
+                        IPAddress ip = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["DeviceAddress"]);
                         tcpClient = new TcpClient(AddressFamily.InterNetwork);
-                        // Connects to a fixed address and port. Time_connect (1500 ms) is armed
+                        // Connects to the DeviceAddress setting (App.config) on a fixed port. Time_connect (1500 ms) is armed
                         // here as the connect timeout, and ConnectCallBack disarms it on success.
                         // If it fires first, Time_connect_Tick closes the client and resets the
                         // button.
