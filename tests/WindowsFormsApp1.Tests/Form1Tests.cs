@@ -27,7 +27,7 @@ namespace WindowsFormsApp1.Tests
         {
             if (Get<Button>("btnStart").Text == "停止")
                 Get<Button>("btnStart").PerformClick();
-            Pump(200);
+            Pump(() => false, 200);
             form.Dispose();
             peer.Dispose();
         }
@@ -42,17 +42,8 @@ namespace WindowsFormsApp1.Tests
             return Get<Control>(control).Text;
         }
 
-        private static void Pump(int milliseconds)
-        {
-            DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                Thread.Sleep(5);
-            }
-        }
-
-        private static void WaitFor(Func<bool> done, int milliseconds = 5000)
+        /// <summary>Pumps the form's messages until done or the time is up; says whether done.</summary>
+        private static bool Pump(Func<bool> done, int milliseconds)
         {
             DateTime until = DateTime.Now.AddMilliseconds(milliseconds);
             while (!done() && DateTime.Now < until)
@@ -60,7 +51,12 @@ namespace WindowsFormsApp1.Tests
                 Application.DoEvents();
                 Thread.Sleep(5);
             }
-            Assert.True(done());
+            return done();
+        }
+
+        private static void WaitFor(Func<bool> done)
+        {
+            Assert.True(Pump(done, 5000));
         }
 
         /// <summary>Clicks 连接设备 and waits until the initial read is over.</summary>
