@@ -192,7 +192,8 @@ namespace WindowsFormsApp1
         /// <summary>
         /// This timer is the reply watchdog as well as the connect timeout. timer1_Tick_1 arms it
         /// after each send, and any received message disarms it. No reply within 1500 ms drops the
-        /// connection and resets all state.
+        /// connection and resets all state. ReceiveCallBack also calls it when the device closes the
+        /// connection.
         /// </summary>
         private void Time_connect_Tick(object sender, EventArgs e)
         {
@@ -223,11 +224,12 @@ namespace WindowsFormsApp1
                 // Each read is treated as one whole reply of the form prefix, value, then "\r\n".
                 // Encoding.Default is the system ANSI code page, the same one used for sending.
                 string msg = Encoding.Default.GetString(buffer, 0, len);
-                // A read of length 0 gives an empty string. It is ignored and the read is
-                // re-armed.
+                // A read of length 0 means the device has closed the connection. It is dropped
+                // and all state reset, as when the reply watchdog fires.
                 if (string.IsNullOrEmpty(msg))
                 {
-                    netStream.BeginRead(buffer, 0, buffer.Length, new AsyncCallback(ReceiveCallBack), netStream);
+                    if (InvokeRequired)
+                    Invoke(new MethodInvoker(() => Time_connect_Tick(this, EventArgs.Empty)));
                 }
                 else
                 {

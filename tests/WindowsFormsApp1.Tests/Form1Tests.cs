@@ -133,6 +133,14 @@ namespace WindowsFormsApp1.Tests
             Get<Button>("btnStart").PerformClick();
             Assert.Equal("连接设备", Text("btnStart"));
             Assert.Contains("已关闭连接", Text("rbDisplay"));
+
+            // The device hangs up: the form drops the connection at once, not at the watchdog.
+            Pump(() => false, 100);
+            Connect();
+            peer.Reply = c => { throw new IOException(); };
+            DateTime hangUp = DateTime.Now;
+            WaitFor(() => Text("btnStart") == "连接设备");
+            Assert.InRange((DateTime.Now - hangUp).TotalMilliseconds, 0, 1000);
         }
 
         [Fact]

@@ -10,7 +10,7 @@ namespace WindowsFormsApp1.Tests
 {
     /// <summary>
     /// A scripted device on 127.0.0.1:8899 for the tests: it records each command the form sends
-    /// and writes back what Reply gives for it, in one piece (null writes nothing).
+    /// and writes back what Reply gives for it, in one piece (null writes nothing; a throw hangs up).
     /// </summary>
     sealed class Peer : IDisposable
     {
@@ -67,7 +67,7 @@ namespace WindowsFormsApp1.Tests
             }
             catch (Exception)
             {
-                // the listener was stopped
+                // the listener was stopped, or Reply threw to hang up
             }
         }
 
