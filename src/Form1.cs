@@ -836,8 +836,8 @@ namespace WindowsFormsApp1
                                 str = "MG30\r\n";
                             else if (i_send == 21)
                                 str = "XG310\r\n";
-                            else if (i_send == 23)
-                            { str = "XG330\r\n"; tBarMicinGx.Value = 0; lbMicInGm.Text = Convert.ToString(0); i_send = 11; }
+                            else if (i_send == 22)
+                            { str = "XG330\r\n"; tBarMicinGx.Value = 0; lbMicInGm.Text = Convert.ToString(0); i_send = 12; }
 
                             if (i_send == 24)
                                 str = "MG40\r\n";
