@@ -997,12 +997,12 @@ namespace WindowsFormsApp1
             }
         }
         /// <summary>
-        /// Only queues the store command. It is sent on the next timer1 tick that is free to send,
-        /// and the level cycle then resumes.
+        /// Only queues the store command, and only while no gain command is pending (i_send &lt; 4).
+        /// It is sent on the next timer1 tick that is free to send, and the level cycle then resumes.
         /// </summary>
         private void btnSave_Click(object sender, EventArgs e)
         {
-            if (btnStart.Text != "开始监听" && tcpClient != null && pos == true && cshdes == true)
+            if (btnStart.Text != "开始监听" && tcpClient != null && pos == true && cshdes == true && i_send < 4)
             {
                 i_send = 100;
             }
