@@ -91,24 +91,21 @@ namespace WindowsFormsApp1
                 i_send_brekUp = i_send_csh_brekUp = i_send_star_brekUp = i_send = 0;
                 senddes = true;
                 cshdes = false;
-                if (0 == 0)
+                try
                 {
-                    try
-                    {
-                        IPAddress ip = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["DeviceAddress"]);
-                        tcpClient = new TcpClient(AddressFamily.InterNetwork);
-                        // Connects to the DeviceAddress setting (App.config) on a fixed port. Time_connect (1500 ms) is armed
-                        // here as the connect timeout, and ConnectCallBack disarms it on success.
-                        // If it fires first, Time_connect_Tick closes the client and resets the
-                        // button.
-                        tcpClient.BeginConnect(ip, int.Parse("8899"), new AsyncCallback(ConnectCallBack), tcpClient);
-                        Time_connect.Enabled = true;
-                    }
-                    catch (Exception ex)
-                    {
-                        rbDisplay.AppendText("错误：" + ex.Message + "\n");
-                        return;
-                    }
+                    IPAddress ip = IPAddress.Parse(System.Configuration.ConfigurationManager.AppSettings["DeviceAddress"]);
+                    tcpClient = new TcpClient(AddressFamily.InterNetwork);
+                    // Connects to the DeviceAddress setting (App.config) on a fixed port. Time_connect (1500 ms) is armed
+                    // here as the connect timeout, and ConnectCallBack disarms it on success.
+                    // If it fires first, Time_connect_Tick closes the client and resets the
+                    // button.
+                    tcpClient.BeginConnect(ip, int.Parse("8899"), new AsyncCallback(ConnectCallBack), tcpClient);
+                    Time_connect.Enabled = true;
+                }
+                catch (Exception ex)
+                {
+                    rbDisplay.AppendText("错误：" + ex.Message + "\n");
+                    return;
                 }
 
             }
@@ -120,14 +117,12 @@ namespace WindowsFormsApp1
                 cshdes = false;
                 btnStart.Text = "连接设备";
                 btnStart.ForeColor = Color.LimeGreen;
+                if (tcpClient != null)
                 {
-                    if (tcpClient != null)
-                    {
-                        netStream.Close();
-                        tcpClient.Close();
-                        rbDisplay.AppendText("已关闭连接\n");
-                        rbDisplay.ScrollToCaret();
-                    }
+                    netStream.Close();
+                    tcpClient.Close();
+                    rbDisplay.AppendText("已关闭连接\n");
+                    rbDisplay.ScrollToCaret();
                 }
             }
 
@@ -143,49 +138,43 @@ namespace WindowsFormsApp1
             {
                 tc.EndConnect(iar);
                 iar.AsyncWaitHandle.Close();
+                if (this.InvokeRequired)
                 {
-                    if (this.InvokeRequired)
+                    this.Invoke(new MethodInvoker(() =>
                     {
-                        this.Invoke(new MethodInvoker(() =>
-                        {
-                            rbDisplay.AppendText("连接成功...\n");
-                            rbDisplay.ScrollToCaret();
-                        }));
-                    }
+                        rbDisplay.AppendText("连接成功...\n");
+                        rbDisplay.ScrollToCaret();
+                    }));
                 }
                 // The first BeginRead is posted only after EndConnect succeeds. Each
                 // ReceiveCallBack then posts the next read, so exactly one read is outstanding per
                 // connection.
                 netStream = tc.GetStream();
                 netStream.BeginRead(buffer, 0, buffer.Length, new AsyncCallback(ReceiveCallBack), netStream);
+                if (this.InvokeRequired)
                 {
-                    if (this.InvokeRequired)
+                    this.Invoke(new MethodInvoker(() =>
                     {
-                        this.Invoke(new MethodInvoker(() =>
-                        {
-                            // pos becomes true only here. timer1_Tick_1 sends nothing until pos is
-                            // true, so polling starts only after the stream exists.
-                            Time_connect.Enabled = false;
-                            pos = true;
-                            btnStart.Text = "停止";
-                            btnStart.ForeColor = Color.Red;
-                        }));
-                    }
+                        // pos becomes true only here. timer1_Tick_1 sends nothing until pos is
+                        // true, so polling starts only after the stream exists.
+                        Time_connect.Enabled = false;
+                        pos = true;
+                        btnStart.Text = "停止";
+                        btnStart.ForeColor = Color.Red;
+                    }));
                 }
             }
             catch (Exception)
             {
+                if (this.InvokeRequired)
                 {
-                    if (this.InvokeRequired)
+                    this.Invoke(new MethodInvoker(() =>
                     {
-                        this.Invoke(new MethodInvoker(() =>
-                        {
-                            btnStart.Text = "连接设备";
-                            btnStart.ForeColor = Color.LimeGreen;
-                            rbDisplay.AppendText("错误：连接失败\n");
-                            rbDisplay.ScrollToCaret();
-                        }));
-                    }
+                        btnStart.Text = "连接设备";
+                        btnStart.ForeColor = Color.LimeGreen;
+                        rbDisplay.AppendText("错误：连接失败\n");
+                        rbDisplay.ScrollToCaret();
+                    }));
                 }
             }
         }
@@ -566,315 +555,309 @@ namespace WindowsFormsApp1
         {
             if (pos == false)
                 return;
-            if (pos == true)
+            if (senddes == true)
             {
-                if (senddes == true)
+                senddes = false;
+                // This is the default command. Any step that sets no other string (for example
+                // the initial-sequence decision steps, or unlisted indices) sends a level read
+                // of input 1 instead.
+                string str = "ML1r\r\n";
+                // After initialisation, steps 0 to 3 cycle through the four level reads.
+                // Slider handlers and the save button jump i_send to 10–59 or 100. Each of
+                // those sequences ends by restoring i_send_brekUp, so the level cycle
+                // resumes where it left off.
+                if (cshdes == true)
                 {
-                    senddes = false;
-                    // This is the default command. Any step that sets no other string (for example
-                    // the initial-sequence decision steps, or unlisted indices) sends a level read
-                    // of input 1 instead.
-                    string str = "ML1r\r\n";
-                    if (0 == 0)
+                    //初始设置后依次读取数值
+                    if (i_send < 10)
+                    { i_send_brekUp = i_send; }
+                    switch (i_send)
                     {
-                        // After initialisation, steps 0 to 3 cycle through the four level reads.
-                        // Slider handlers and the save button jump i_send to 10–59 or 100. Each of
-                        // those sequences ends by restoring i_send_brekUp, so the level cycle
-                        // resumes where it left off.
-                        if (cshdes == true)
+                        case 0: str = "ML1r\r\n"; break;
+                        case 1: str = "ML2r\r\n"; break;
+                        case 2: str = "ML3r\r\n"; break;
+                        case 3: str = "ML4r\r\n"; break;
+                        // Single-command steps set i_send back to the saved level index in
+                        // the same tick. The increment below then moves to the next level
+                        // read. For example, with brekUp 2, MG10 is sent and the next tick
+                        // sends ML4r.
+                        case 10: str = MG1_send_zy; i_send = i_send_brekUp; break;
+                        case 11: str = MG2_send_zy; i_send = i_send_brekUp; break;
+                        case 12: str = MG3_send_zy; i_send = i_send_brekUp; break;
+                        case 13: str = MG4_send_zy; i_send = i_send_brekUp; break;
+                        // Two-command steps send the first command and fall through to the
+                        // next index. The last step of the pair restores the level
+                        // position. This is how a gain is moved from one side (XG) to the
+                        // other (MG) and the other side is cleared.
+                        case 20: str = XG3_send_sj_o1; break;
+                        case 21: str = XG3_send_sj_o3; i_send = i_send_brekUp; break;
+                        case 22: str = XG4_send_sj_o1; break;
+                        case 23: str = XG4_send_sj_o3; i_send = i_send_brekUp; break;
+                        case 24: str = XG1_send_sj_o2; i_send = i_send_brekUp; break;
+                        case 25: str = XG2_send_sj_o1; i_send = i_send_brekUp; break;
+
+                        case 30: str = "MG30\r\n"; break;
+                        case 31: str = "XG310\r\n"; break;
+                        case 32: str = "XG330\r\n"; i_send = i_send_brekUp; break;
+                        case 33: str = "MG40\r\n"; break;
+                        case 34: str = "XG410\r\n"; break;
+                        case 35: str = "XG430\r\n"; i_send = i_send_brekUp; break;
+                        case 36: str = "MG10\r\n"; break;
+                        case 37: str = "XG120\r\n"; i_send = i_send_brekUp; break;
+                        case 38: str = "MG20\r\n"; break;
+                        case 39: str = "XG210\r\n"; i_send = i_send_brekUp; break;
+                        case 40: str = "XG310\r\n"; break;
+                        case 41: str = "XG330\r\n"; break;
+                        case 42: str = MG3_send_zy; i_send = i_send_brekUp; break;
+                        case 43: str = "MG30\r\n"; break;
+                        case 44: str = XG3_send_sj_o1; break;
+                        case 45: str = XG3_send_sj_o3; i_send = i_send_brekUp; break;
+                        case 46: str = "XG410\r\n"; break;
+                        case 47: str = "XG430\r\n"; break;
+                        case 48: str = MG4_send_zy; i_send = i_send_brekUp; break;
+                        case 49: str = "MG40\r\n"; break;
+                        case 50: str = XG4_send_sj_o1; break;
+                        case 51: str = XG4_send_sj_o3; i_send = i_send_brekUp; break;
+
+                        case 52: str = "XG120\r\n"; break;
+                        case 53: str = MG1_send_zy; i_send = i_send_brekUp; break;
+                        case 54: str = "MG10\r\n"; break;
+                        case 55: str = XG1_send_sj_o2; i_send = i_send_brekUp; break;
+                        case 56: str = "XG210\r\n"; break;
+                        case 57: str = MG2_send_zy; i_send = i_send_brekUp; break;
+                        case 58: str = "MG20\r\n"; break;
+                        case 59: str = XG2_send_sj_o1; i_send = i_send_brekUp; break;
+                        // Sends the store command. The reply prefix "SSs" triggers the
+                        // success message box.
+                        case 100: str = "SSs1\r\n"; i_send = i_send_brekUp; break;
+                        case 4: break;
+                        case 5: break;
+                        case 6: break;
+                        case 7: break;
+                        case 8: break;
+                        case 9: break;
+
+                        case 14: break;
+                        case 15: break;
+                        case 16: break;
+                        case 17: break;
+                        case 18: break;
+                        case 19: break;
+
+                        case 26: break;
+                        case 27: break;
+                        case 28: break;
+                        case 29: break;
+                    }
+                    // The index saved here is the one ERR restores. Because the
+                    // return-to-level assignment has already run, a retried final step
+                    // resumes from the level position.
+                    i_send_star_brekUp = i_send;
+                    i_send++;
+                    // After the increment, 4 to 19 are folded back to 0. This keeps the
+                    // level cycle within 0 to 3, and a sequence that returns to index 3
+                    // restarts at 0. Values of 20 and above are left alone, so multi-step
+                    // sequences continue.
+                    if (i_send >= 4 && i_send < 20) i_send = 0;
+                    byte[] buff = Encoding.Default.GetBytes(str);
+                    try
+                    {
+                        netStream.Write(buff, 0, buff.Length);
+                    }
+                    catch (Exception es)
+                    {
+                        rbDisplay.AppendText("错误：" + es.Message + "\n");
+                        rbDisplay.ScrollToCaret();
+                    }
+                }
+                else if (cshdes == false)
+                {
+                    //控制值初始值读取//正值调整到各输入设备，负值调整到各输出设备
+                    if (i_send == 0)
+                        str = "ML1r\r\n";
+                    else if (i_send == 1)
+                        str = "ML2r\r\n";
+                    else if (i_send == 2)
+                        str = "ML3r\r\n";
+                    else if (i_send == 3)
+                        str = "ML4r\r\n";
+                    else if (i_send == 4)
+                        str = "MG1r\r\n";
+                    else if (i_send == 5)
+                        str = "XG12r\r\n";
+                    else if (i_send == 6)
+                    {
+                        // When both sides are non-zero, the device holds gain on both, so
+                        // the code jumps to a clearing pair (MG10 then XG120). That pair
+                        // zeroes the slider and returns to step 6, and the increment then
+                        // continues from 7. In this step itself the default level read is
+                        // sent.
+                        if (VcsIn_ck_zy_shu != 0 && VcsIn_ck_sj_shu == 0)
                         {
-                            //初始设置后依次读取数值
-                            if (i_send < 10)
-                            { i_send_brekUp = i_send; }
-                            switch (i_send)
-                            {
-                                case 0: str = "ML1r\r\n"; break;
-                                case 1: str = "ML2r\r\n"; break;
-                                case 2: str = "ML3r\r\n"; break;
-                                case 3: str = "ML4r\r\n"; break;
-                                // Single-command steps set i_send back to the saved level index in
-                                // the same tick. The increment below then moves to the next level
-                                // read. For example, with brekUp 2, MG10 is sent and the next tick
-                                // sends ML4r.
-                                case 10: str = MG1_send_zy; i_send = i_send_brekUp; break;
-                                case 11: str = MG2_send_zy; i_send = i_send_brekUp; break;
-                                case 12: str = MG3_send_zy; i_send = i_send_brekUp; break;
-                                case 13: str = MG4_send_zy; i_send = i_send_brekUp; break;
-                                // Two-command steps send the first command and fall through to the
-                                // next index. The last step of the pair restores the level
-                                // position. This is how a gain is moved from one side (XG) to the
-                                // other (MG) and the other side is cleared.
-                                case 20: str = XG3_send_sj_o1; break;
-                                case 21: str = XG3_send_sj_o3; i_send = i_send_brekUp; break;
-                                case 22: str = XG4_send_sj_o1; break;
-                                case 23: str = XG4_send_sj_o3; i_send = i_send_brekUp; break;
-                                case 24: str = XG1_send_sj_o2; i_send = i_send_brekUp; break;
-                                case 25: str = XG2_send_sj_o1; i_send = i_send_brekUp; break;
-
-                                case 30: str = "MG30\r\n"; break;
-                                case 31: str = "XG310\r\n"; break;
-                                case 32: str = "XG330\r\n"; i_send = i_send_brekUp; break;
-                                case 33: str = "MG40\r\n"; break;
-                                case 34: str = "XG410\r\n"; break;
-                                case 35: str = "XG430\r\n"; i_send = i_send_brekUp; break;
-                                case 36: str = "MG10\r\n"; break;
-                                case 37: str = "XG120\r\n"; i_send = i_send_brekUp; break;
-                                case 38: str = "MG20\r\n"; break;
-                                case 39: str = "XG210\r\n"; i_send = i_send_brekUp; break;
-                                case 40: str = "XG310\r\n"; break;
-                                case 41: str = "XG330\r\n"; break;
-                                case 42: str = MG3_send_zy; i_send = i_send_brekUp; break;
-                                case 43: str = "MG30\r\n"; break;
-                                case 44: str = XG3_send_sj_o1; break;
-                                case 45: str = XG3_send_sj_o3; i_send = i_send_brekUp; break;
-                                case 46: str = "XG410\r\n"; break;
-                                case 47: str = "XG430\r\n"; break;
-                                case 48: str = MG4_send_zy; i_send = i_send_brekUp; break;
-                                case 49: str = "MG40\r\n"; break;
-                                case 50: str = XG4_send_sj_o1; break;
-                                case 51: str = XG4_send_sj_o3; i_send = i_send_brekUp; break;
-
-                                case 52: str = "XG120\r\n"; break;
-                                case 53: str = MG1_send_zy; i_send = i_send_brekUp; break;
-                                case 54: str = "MG10\r\n"; break;
-                                case 55: str = XG1_send_sj_o2; i_send = i_send_brekUp; break;
-                                case 56: str = "XG210\r\n"; break;
-                                case 57: str = MG2_send_zy; i_send = i_send_brekUp; break;
-                                case 58: str = "MG20\r\n"; break;
-                                case 59: str = XG2_send_sj_o1; i_send = i_send_brekUp; break;
-                                // Sends the store command. The reply prefix "SSs" triggers the
-                                // success message box.
-                                case 100: str = "SSs1\r\n"; i_send = i_send_brekUp; break;
-                                case 4: break;
-                                case 5: break;
-                                case 6: break;
-                                case 7: break;
-                                case 8: break;
-                                case 9: break;
-
-                                case 14: break;
-                                case 15: break;
-                                case 16: break;
-                                case 17: break;
-                                case 18: break;
-                                case 19: break;
-
-                                case 26: break;
-                                case 27: break;
-                                case 28: break;
-                                case 29: break;
-                            }
-                            // The index saved here is the one ERR restores. Because the
-                            // return-to-level assignment has already run, a retried final step
-                            // resumes from the level position.
-                            i_send_star_brekUp = i_send;
-                            i_send++;
-                            // After the increment, 4 to 19 are folded back to 0. This keeps the
-                            // level cycle within 0 to 3, and a sequence that returns to index 3
-                            // restarts at 0. Values of 20 and above are left alone, so multi-step
-                            // sequences continue.
-                            if (i_send >= 4 && i_send < 20) i_send = 0;
-                            byte[] buff = Encoding.Default.GetBytes(str);
-                            try
-                            {
-                                netStream.Write(buff, 0, buff.Length);
-                            }
-                            catch (Exception es)
-                            {
-                                rbDisplay.AppendText("错误：" + es.Message + "\n");
-                                rbDisplay.ScrollToCaret();
-                            }
+                            //MG10
+                            tBarVcsInGx.Value = VcsIn_ck_zy_shu;
+                            lbVcsInGm.Text = Convert.ToString(VcsIn_ck_zy_shu);
                         }
-                        else if (cshdes == false)
+                        else if (VcsIn_ck_zy_shu == 0 && VcsIn_ck_sj_shu != 0)
                         {
-                            //控制值初始值读取//正值调整到各输入设备，负值调整到各输出设备
-                            if (i_send == 0)
-                                str = "ML1r\r\n";
-                            else if (i_send == 1)
-                                str = "ML2r\r\n";
-                            else if (i_send == 2)
-                                str = "ML3r\r\n";
-                            else if (i_send == 3)
-                                str = "ML4r\r\n";
-                            else if (i_send == 4)
-                                str = "MG1r\r\n";
-                            else if (i_send == 5)
-                                str = "XG12r\r\n";
-                            else if (i_send == 6)
-                            {
-                                // When both sides are non-zero, the device holds gain on both, so
-                                // the code jumps to a clearing pair (MG10 then XG120). That pair
-                                // zeroes the slider and returns to step 6, and the increment then
-                                // continues from 7. In this step itself the default level read is
-                                // sent.
-                                if (VcsIn_ck_zy_shu != 0 && VcsIn_ck_sj_shu == 0)
-                                {
-                                    //MG10
-                                    tBarVcsInGx.Value = VcsIn_ck_zy_shu;
-                                    lbVcsInGm.Text = Convert.ToString(VcsIn_ck_zy_shu);
-                                }
-                                else if (VcsIn_ck_zy_shu == 0 && VcsIn_ck_sj_shu != 0)
-                                {
-                                    //XG120
-                                    tBarVcsInGx.Value = VcsIn_ck_sj_shu;
-                                    lbVcsInGm.Text = Convert.ToString(VcsIn_ck_sj_shu);
-                                }
-                                else if (VcsIn_ck_zy_shu == 0 && VcsIn_ck_sj_shu == 0)
-                                {
-                                    //XG120
-                                    tBarVcsInGx.Value = VcsIn_ck_zy_shu;
-                                    lbVcsInGm.Text = Convert.ToString(VcsIn_ck_zy_shu);
-                                }
-                                else if (VcsIn_ck_zy_shu != 0 && VcsIn_ck_sj_shu != 0)
-                                {
-                                    //MG10->XG120
-                                    i_send = 27;
-                                }
-                            }
-                            else if (i_send == 7)
-                                str = "MG2r\r\n";
-                            else if (i_send == 8)
-                                str = "XG21r\r\n";
-                            else if (i_send == 9)
-                            {
-                                if (LineIn_ck_zy_shu != 0 && LineIn_ck_sj_shu == 0)
-                                {
-                                    //MG20
-                                    tBarUHFMicGx.Value = LineIn_ck_zy_shu;
-                                    lbLineInGm.Text = Convert.ToString(LineIn_ck_zy_shu);
-                                }
-                                else if (LineIn_ck_zy_shu == 0 && LineIn_ck_sj_shu != 0)
-                                {
-                                    //XG210
-                                    tBarUHFMicGx.Value = LineIn_ck_sj_shu;
-                                    lbLineInGm.Text = Convert.ToString(LineIn_ck_sj_shu);
-                                }
-                                else if (LineIn_ck_zy_shu == 0 && LineIn_ck_sj_shu == 0)
-                                {
-                                    //xG210
-                                    tBarUHFMicGx.Value = LineIn_ck_zy_shu;
-                                    lbLineInGm.Text = Convert.ToString(LineIn_ck_zy_shu);
-                                }
-                                else if (LineIn_ck_zy_shu != 0 && LineIn_ck_sj_shu != 0)
-                                {
-                                    //MG20->XG210
-                                    i_send = 29;
-                                }
-                            }
-                            else if (i_send == 10)
-                                str = "MG3r\r\n";
-                            else if (i_send == 11)
-                                str = "XG33r\r\n";
-                            else if (i_send == 12)
-                            {
-                                if (MIC1_ck_zy_shu != 0 && MIC1_ck_sj_shu == 0)
-                                {
-                                    //MG30
-                                    tBarMicinGx.Value = MIC1_ck_zy_shu;
-                                    lbMicInGm.Text = Convert.ToString(MIC1_ck_zy_shu);
-                                }
-                                else if (MIC1_ck_zy_shu == 0 && MIC1_ck_sj_shu != 0)
-                                {
-                                    //XG310
-                                    tBarMicinGx.Value = MIC1_ck_sj_shu;
-                                    lbMicInGm.Text = Convert.ToString(MIC1_ck_sj_shu);
-                                }
-                                else if (MIC1_ck_zy_shu == 0 && MIC1_ck_sj_shu == 0)
-                                {
-                                    //XG310
-                                    tBarMicinGx.Value = MIC1_ck_zy_shu;
-                                    lbMicInGm.Text = Convert.ToString(MIC1_ck_zy_shu);
-                                }
-                                else if (MIC1_ck_zy_shu != 0 && MIC1_ck_sj_shu != 0)
-                                {
-                                    //MG30->XG310
-                                    i_send = 20;
-                                }
-                            }
-                            else if (i_send == 13)
-                                str = "MG4r\r\n";
-                            else if (i_send == 14)
-                                str = "XG43r\r\n";
-                            else if (i_send == 15)
-                            {
-                                if (MIC2_ck_zy_shu != 0 && MIC2_ck_sj_shu == 0)
-                                {
-                                    //MG40
-                                    cshdes = true;
-                                    i_send = 0;
-                                    tBarMic2inGx.Value = MIC2_ck_zy_shu;
-                                    lbMic2InGm.Text = Convert.ToString(MIC2_ck_zy_shu);
-                                }
-                                else if (MIC2_ck_zy_shu == 0 && MIC2_ck_sj_shu != 0)
-                                {
-                                    //XG410
-                                    cshdes = true;
-                                    i_send = 0;
-                                    tBarMic2inGx.Value = MIC2_ck_sj_shu;
-                                    lbMic2InGm.Text = Convert.ToString(MIC2_ck_sj_shu);
-                                }
-                                else if (MIC2_ck_zy_shu == 0 && MIC2_ck_sj_shu == 0)
-                                {
-                                    //XG410
-                                    cshdes = true;
-                                    i_send = 0;
-                                    tBarMic2inGx.Value = MIC2_ck_zy_shu;
-                                    lbMic2InGm.Text = Convert.ToString(MIC2_ck_zy_shu);
-                                }
-                                else if (MIC2_ck_zy_shu != 0 && MIC2_ck_sj_shu != 0)
-                                {
-                                    //MG40->XG410
-                                    i_send = 24;
-                                }
-                            }
-                            //字符串替换//清除参数
-
-
-
-                            //发送读取值
-                            if (i_send == 20)
-                                str = "MG30\r\n";
-                            else if (i_send == 21)
-                                str = "XG310\r\n";
-                            else if (i_send == 22)
-                            { str = "XG330\r\n"; tBarMicinGx.Value = 0; lbMicInGm.Text = Convert.ToString(0); i_send = 12; }
-
-                            if (i_send == 24)
-                                str = "MG40\r\n";
-                            else if (i_send == 25)
-                                str = "XG410\r\n";
-                            else if (i_send == 26)
-                            { str = "XG430\r\n"; tBarMic2inGx.Value = 0; lbMic2InGm.Text = Convert.ToString(0); cshdes = true; i_send = 0; }
-
-                            if (i_send == 27)
-                                str = "MG10\r\n";
-                            else if (i_send == 28)
-                            { str = "XG120\r\n"; tBarVcsInGx.Value = 0; lbVcsInGm.Text = Convert.ToString(0); i_send = 6; }
-
-                            if (i_send == 29)
-                                str = "MG20\r\n";
-                            else if (i_send == 30)
-                            { str = "XG210\r\n"; tBarUHFMicGx.Value = 0; lbLineInGm.Text = Convert.ToString(0); i_send = 9; }
-
-                            // Saved before the increment so that an ERR resends this same step,
-                            // while initialisation is still running.
-                            i_send_csh_brekUp = i_send;
-                            i_send++;
-                            byte[] buff = Encoding.Default.GetBytes(str);
-                            try
-                            {
-                                netStream.Write(buff, 0, buff.Length);
-                            }
-                            catch (Exception es)
-                            {
-                                rbDisplay.AppendText("错误：" + es.Message + "\n");
-                                rbDisplay.ScrollToCaret();
-                            }
+                            //XG120
+                            tBarVcsInGx.Value = VcsIn_ck_sj_shu;
+                            lbVcsInGm.Text = Convert.ToString(VcsIn_ck_sj_shu);
+                        }
+                        else if (VcsIn_ck_zy_shu == 0 && VcsIn_ck_sj_shu == 0)
+                        {
+                            //XG120
+                            tBarVcsInGx.Value = VcsIn_ck_zy_shu;
+                            lbVcsInGm.Text = Convert.ToString(VcsIn_ck_zy_shu);
+                        }
+                        else if (VcsIn_ck_zy_shu != 0 && VcsIn_ck_sj_shu != 0)
+                        {
+                            //MG10->XG120
+                            i_send = 27;
                         }
                     }
-                    // Arms the reply watchdog for the command just sent.
-                    Time_connect.Enabled = true;
+                    else if (i_send == 7)
+                        str = "MG2r\r\n";
+                    else if (i_send == 8)
+                        str = "XG21r\r\n";
+                    else if (i_send == 9)
+                    {
+                        if (LineIn_ck_zy_shu != 0 && LineIn_ck_sj_shu == 0)
+                        {
+                            //MG20
+                            tBarUHFMicGx.Value = LineIn_ck_zy_shu;
+                            lbLineInGm.Text = Convert.ToString(LineIn_ck_zy_shu);
+                        }
+                        else if (LineIn_ck_zy_shu == 0 && LineIn_ck_sj_shu != 0)
+                        {
+                            //XG210
+                            tBarUHFMicGx.Value = LineIn_ck_sj_shu;
+                            lbLineInGm.Text = Convert.ToString(LineIn_ck_sj_shu);
+                        }
+                        else if (LineIn_ck_zy_shu == 0 && LineIn_ck_sj_shu == 0)
+                        {
+                            //xG210
+                            tBarUHFMicGx.Value = LineIn_ck_zy_shu;
+                            lbLineInGm.Text = Convert.ToString(LineIn_ck_zy_shu);
+                        }
+                        else if (LineIn_ck_zy_shu != 0 && LineIn_ck_sj_shu != 0)
+                        {
+                            //MG20->XG210
+                            i_send = 29;
+                        }
+                    }
+                    else if (i_send == 10)
+                        str = "MG3r\r\n";
+                    else if (i_send == 11)
+                        str = "XG33r\r\n";
+                    else if (i_send == 12)
+                    {
+                        if (MIC1_ck_zy_shu != 0 && MIC1_ck_sj_shu == 0)
+                        {
+                            //MG30
+                            tBarMicinGx.Value = MIC1_ck_zy_shu;
+                            lbMicInGm.Text = Convert.ToString(MIC1_ck_zy_shu);
+                        }
+                        else if (MIC1_ck_zy_shu == 0 && MIC1_ck_sj_shu != 0)
+                        {
+                            //XG310
+                            tBarMicinGx.Value = MIC1_ck_sj_shu;
+                            lbMicInGm.Text = Convert.ToString(MIC1_ck_sj_shu);
+                        }
+                        else if (MIC1_ck_zy_shu == 0 && MIC1_ck_sj_shu == 0)
+                        {
+                            //XG310
+                            tBarMicinGx.Value = MIC1_ck_zy_shu;
+                            lbMicInGm.Text = Convert.ToString(MIC1_ck_zy_shu);
+                        }
+                        else if (MIC1_ck_zy_shu != 0 && MIC1_ck_sj_shu != 0)
+                        {
+                            //MG30->XG310
+                            i_send = 20;
+                        }
+                    }
+                    else if (i_send == 13)
+                        str = "MG4r\r\n";
+                    else if (i_send == 14)
+                        str = "XG43r\r\n";
+                    else if (i_send == 15)
+                    {
+                        if (MIC2_ck_zy_shu != 0 && MIC2_ck_sj_shu == 0)
+                        {
+                            //MG40
+                            cshdes = true;
+                            i_send = 0;
+                            tBarMic2inGx.Value = MIC2_ck_zy_shu;
+                            lbMic2InGm.Text = Convert.ToString(MIC2_ck_zy_shu);
+                        }
+                        else if (MIC2_ck_zy_shu == 0 && MIC2_ck_sj_shu != 0)
+                        {
+                            //XG410
+                            cshdes = true;
+                            i_send = 0;
+                            tBarMic2inGx.Value = MIC2_ck_sj_shu;
+                            lbMic2InGm.Text = Convert.ToString(MIC2_ck_sj_shu);
+                        }
+                        else if (MIC2_ck_zy_shu == 0 && MIC2_ck_sj_shu == 0)
+                        {
+                            //XG410
+                            cshdes = true;
+                            i_send = 0;
+                            tBarMic2inGx.Value = MIC2_ck_zy_shu;
+                            lbMic2InGm.Text = Convert.ToString(MIC2_ck_zy_shu);
+                        }
+                        else if (MIC2_ck_zy_shu != 0 && MIC2_ck_sj_shu != 0)
+                        {
+                            //MG40->XG410
+                            i_send = 24;
+                        }
+                    }
+                    //字符串替换//清除参数
+
+
+
+                    //发送读取值
+                    if (i_send == 20)
+                        str = "MG30\r\n";
+                    else if (i_send == 21)
+                        str = "XG310\r\n";
+                    else if (i_send == 22)
+                    { str = "XG330\r\n"; tBarMicinGx.Value = 0; lbMicInGm.Text = Convert.ToString(0); i_send = 12; }
+
+                    if (i_send == 24)
+                        str = "MG40\r\n";
+                    else if (i_send == 25)
+                        str = "XG410\r\n";
+                    else if (i_send == 26)
+                    { str = "XG430\r\n"; tBarMic2inGx.Value = 0; lbMic2InGm.Text = Convert.ToString(0); cshdes = true; i_send = 0; }
+
+                    if (i_send == 27)
+                        str = "MG10\r\n";
+                    else if (i_send == 28)
+                    { str = "XG120\r\n"; tBarVcsInGx.Value = 0; lbVcsInGm.Text = Convert.ToString(0); i_send = 6; }
+
+                    if (i_send == 29)
+                        str = "MG20\r\n";
+                    else if (i_send == 30)
+                    { str = "XG210\r\n"; tBarUHFMicGx.Value = 0; lbLineInGm.Text = Convert.ToString(0); i_send = 9; }
+
+                    // Saved before the increment so that an ERR resends this same step,
+                    // while initialisation is still running.
+                    i_send_csh_brekUp = i_send;
+                    i_send++;
+                    byte[] buff = Encoding.Default.GetBytes(str);
+                    try
+                    {
+                        netStream.Write(buff, 0, buff.Length);
+                    }
+                    catch (Exception es)
+                    {
+                        rbDisplay.AppendText("错误：" + es.Message + "\n");
+                        rbDisplay.ScrollToCaret();
+                    }
                 }
+                // Arms the reply watchdog for the command just sent.
+                Time_connect.Enabled = true;
             }
         }
         /// <summary>
