@@ -278,8 +278,8 @@ namespace WindowsFormsApp1
                                     // on text that is not a number, and the outer catch shows that
                                     // message.
                                     dbintVcs = 100 + Convert.ToInt16(mll);
-                                    if (dbintVcs < 100) ;
-                                    else dbintVcs = 99;
+                                    if (dbintVcs >= 100)
+                                        dbintVcs = 99;
                                     // The bar is updated from a short-lived worker thread. The
                                     // worker marshals back through SetTextMesssage after a 10 ms
                                     // sleep and reads dbintVcs at that moment, not the value
@@ -292,8 +292,8 @@ namespace WindowsFormsApp1
                                     string mll_Line = transString.Substring(3, transString.Length - 5);
                                     lBLineM.Text = mll_Line;
                                     dbintLine = 100 + Convert.ToInt16(mll_Line);
-                                    if (dbintLine < 100) ;
-                                    else dbintLine = 99;
+                                    if (dbintLine >= 100)
+                                        dbintLine = 99;
                                     var fThreadM_LineIn = new Thread(SleepTLine);
                                     fThreadM_LineIn.Name = "fThread_LineIn";
                                     fThreadM_LineIn.Start();
@@ -302,8 +302,8 @@ namespace WindowsFormsApp1
                                     string mll2 = transString.Substring(3, transString.Length - 5);
                                     lBMicM.Text = mll2;
                                     dbintMic = 100 + Convert.ToInt16(mll2);
-                                    if (dbintMic < 100) ;
-                                    else dbintMic = 99;
+                                    if (dbintMic >= 100)
+                                        dbintMic = 99;
                                     var fThreadM_MIC = new Thread(SleepTMic);
                                     fThreadM_MIC.Name = "fThread_MIC3";
                                     fThreadM_MIC.Start();
@@ -312,8 +312,8 @@ namespace WindowsFormsApp1
                                     string mll3 = transString.Substring(3, transString.Length - 5);
                                     lBMic2M.Text = mll3;
                                     dbintMic2 = 100 + Convert.ToInt16(mll3);
-                                    if (dbintMic2 < 100) ;
-                                    else dbintMic2 = 99;
+                                    if (dbintMic2 >= 100)
+                                        dbintMic2 = 99;
                                     var fThreadM_MIC2 = new Thread(SleepTMic2);
                                     fThreadM_MIC2.Name = "fThread_MIC4";
                                     fThreadM_MIC2.Start();
