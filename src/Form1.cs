@@ -99,7 +99,7 @@ namespace WindowsFormsApp1
                     // here as the connect timeout, and ConnectCallBack disarms it on success.
                     // If it fires first, Time_connect_Tick closes the client and resets the
                     // button.
-                    tcpClient.BeginConnect(ip, int.Parse("8899"), new AsyncCallback(ConnectCallBack), tcpClient);
+                    tcpClient.BeginConnect(ip, 8899, new AsyncCallback(ConnectCallBack), tcpClient);
                     Time_connect.Enabled = true;
                 }
                 catch (Exception ex)
@@ -255,22 +255,21 @@ namespace WindowsFormsApp1
                         }
                         try
                         {
-                            string transString = msg;
-                            string read_funString = "XG43";
+                            string read_funString;
                             // "XG" replies carry a 4-character prefix (for example "XG33"). All
                             // others, including "SSs", use 3 characters. Any other prefix falls
                             // through the switch and only releases senddes.
-                            if (transString.Substring(0, 2) != "XG" || transString.Substring(0, 2) == "SS")
-                                read_funString = transString.Substring(0, 3);
+                            if (msg.Substring(0, 2) != "XG" || msg.Substring(0, 2) == "SS")
+                                read_funString = msg.Substring(0, 3);
                             else
-                                read_funString = transString.Substring(0, 4);
+                                read_funString = msg.Substring(0, 4);
                             switch (read_funString)
                             {
                                 case "ML1":
                                     // The level value sits between the 3-character prefix and the
                                     // 2-character line end. For example, "ML1-35\r\n" has length
                                     // 8, so this is Substring(3, 3) = "-35".
-                                    string mll = transString.Substring(3, transString.Length - 5);
+                                    string mll = msg.Substring(3, msg.Length - 5);
                                     lBVcsM.Text = mll;
                                     // The level is shifted by 100 for the progress bar, which
                                     // keeps its default 0 to 100 range. "-35" gives 65, and any
@@ -289,7 +288,7 @@ namespace WindowsFormsApp1
                                     fThreadM_VcsIn.Start();
                                     break;
                                 case "ML2":
-                                    string mll_Line = transString.Substring(3, transString.Length - 5);
+                                    string mll_Line = msg.Substring(3, msg.Length - 5);
                                     lBLineM.Text = mll_Line;
                                     dbintLine = 100 + Convert.ToInt16(mll_Line);
                                     if (dbintLine >= 100)
@@ -299,7 +298,7 @@ namespace WindowsFormsApp1
                                     fThreadM_LineIn.Start();
                                     break;
                                 case "ML3":
-                                    string mll2 = transString.Substring(3, transString.Length - 5);
+                                    string mll2 = msg.Substring(3, msg.Length - 5);
                                     lBMicM.Text = mll2;
                                     dbintMic = 100 + Convert.ToInt16(mll2);
                                     if (dbintMic >= 100)
@@ -309,7 +308,7 @@ namespace WindowsFormsApp1
                                     fThreadM_MIC.Start();
                                     break;
                                 case "ML4":
-                                    string mll3 = transString.Substring(3, transString.Length - 5);
+                                    string mll3 = msg.Substring(3, msg.Length - 5);
                                     lBMic2M.Text = mll3;
                                     dbintMic2 = 100 + Convert.ToInt16(mll3);
                                     if (dbintMic2 >= 100)
@@ -324,7 +323,7 @@ namespace WindowsFormsApp1
                                 // the decision steps in timer1_Tick_1. Afterwards it goes straight
                                 // to the gain label.
                                 case "MG1":
-                                    string mgl = transString.Substring(3, transString.Length - 5);
+                                    string mgl = msg.Substring(3, msg.Length - 5);
                                     if (Convert.ToInt16(mgl) != 0)
                                         VcsIn_zy_zero = false;
                                     else
@@ -337,7 +336,7 @@ namespace WindowsFormsApp1
                                         lbVcsInGm.Text = mgl;
                                     break;
                                 case "MG2":
-                                    string mglLine = transString.Substring(3, transString.Length - 5);
+                                    string mglLine = msg.Substring(3, msg.Length - 5);
                                     if (Convert.ToInt16(mglLine) != 0)
                                         LineIn_zy_zero = false;
                                     else
@@ -350,7 +349,7 @@ namespace WindowsFormsApp1
                                         lbLineInGm.Text = mglLine;
                                     break;
                                 case "MG3":
-                                    string mg2 = transString.Substring(3, transString.Length - 5);
+                                    string mg2 = msg.Substring(3, msg.Length - 5);
                                     if (Convert.ToInt16(mg2) != 0)
                                         MIC1_zy_zero = false;
                                     else
@@ -363,7 +362,7 @@ namespace WindowsFormsApp1
                                         lbMicInGm.Text = mg2;
                                     break;
                                 case "MG4":
-                                    string mg3 = transString.Substring(3, transString.Length - 5);
+                                    string mg3 = msg.Substring(3, msg.Length - 5);
                                     if (Convert.ToInt16(mg3) != 0)
                                         MIC2_zy_zero = false;
                                     else
@@ -379,7 +378,7 @@ namespace WindowsFormsApp1
                                     // XG replies have a 4-character prefix. "XG33-12\r\n" has
                                     // length 9, so this is Substring(4, 3) = "-12". The value is
                                     // the negative-side gain, handled like the MG cases.
-                                    string gx = transString.Substring(4, transString.Length - 6);
+                                    string gx = msg.Substring(4, msg.Length - 6);
                                     if (Convert.ToInt16(gx) != 0)
                                         MIC1_sj_zero = false;
                                     else
@@ -392,7 +391,7 @@ namespace WindowsFormsApp1
                                         lbMicInGm.Text = gx;
                                     break;
                                 case "XG43":
-                                    string gx2 = transString.Substring(4, transString.Length - 6);
+                                    string gx2 = msg.Substring(4, msg.Length - 6);
                                     if (Convert.ToInt16(gx2) != 0)
                                         MIC2_sj_zero = false;
                                     else
@@ -405,7 +404,7 @@ namespace WindowsFormsApp1
                                         lbMic2InGm.Text = gx2;
                                     break;
                                 case "XG12":
-                                    string gx_Vcs = transString.Substring(4, transString.Length - 6);
+                                    string gx_Vcs = msg.Substring(4, msg.Length - 6);
                                     if (Convert.ToInt16(gx_Vcs) != 0)
                                         VcsIn_sj_zero = false;
                                     else
@@ -418,7 +417,7 @@ namespace WindowsFormsApp1
                                         lbVcsInGm.Text = gx_Vcs;
                                     break;
                                 case "XG21":
-                                    string gx_Line = transString.Substring(4, transString.Length - 6);
+                                    string gx_Line = msg.Substring(4, msg.Length - 6);
                                     if (Convert.ToInt16(gx_Line) != 0)
                                         LineIn_sj_zero = false;
                                     else
@@ -471,7 +470,7 @@ namespace WindowsFormsApp1
             }
             else
             {
-                pBarVcsM.Value = Convert.ToInt32(ipos);
+                pBarVcsM.Value = ipos;
             }
         }
         private void SleepT()
@@ -492,7 +491,7 @@ namespace WindowsFormsApp1
             }
             else
             {
-                pBarMicM.Value = Convert.ToInt32(ipos);
+                pBarMicM.Value = ipos;
             }
         }
         private void SleepTMic()
@@ -513,7 +512,7 @@ namespace WindowsFormsApp1
             }
             else
             {
-                pBarMic2M.Value = Convert.ToInt32(ipos);
+                pBarMic2M.Value = ipos;
             }
         }
         private void SleepTMic2()
@@ -535,7 +534,7 @@ namespace WindowsFormsApp1
             }
             else
             {
-                pBarLineM.Value = Convert.ToInt32(ipos);
+                pBarLineM.Value = ipos;
             }
         }
         private void SleepTLine()
