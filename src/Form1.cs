@@ -280,7 +280,7 @@ namespace WindowsFormsApp1
                                     if (dbintVcs >= 100)
                                         dbintVcs = 99;
                                     // The bar is updated from a short-lived worker thread. The
-                                    // worker marshals back through SetTextMesssage after a 10 ms
+                                    // worker marshals back through SetLevelBar after a 10 ms
                                     // sleep and reads dbintVcs at that moment, not the value
                                     // captured here.
                                     var fThreadM_VcsIn = new Thread(SleepT);
@@ -461,11 +461,11 @@ namespace WindowsFormsApp1
         }
 
         private delegate void SetPos(int ipos);
-        private void SetTextMesssage(int ipos)
+        private void SetLevelBar(int ipos)
         {
             if (this.InvokeRequired)
             {
-                SetPos setpos = new SetPos(SetTextMesssage);
+                SetPos setpos = new SetPos(SetLevelBar);
                 this.Invoke(setpos, new object[] { ipos });
             }
             else
@@ -478,15 +478,15 @@ namespace WindowsFormsApp1
             for (int i = 0; i < 1; i++)
             {
                 Thread.Sleep(10);
-                SetTextMesssage(dbintVcs);
+                SetLevelBar(dbintVcs);
             }
         }
         private delegate void SetPosMic(int ipos);
-        private void SetTextMesssageMic(int ipos)
+        private void SetLevelBarMic(int ipos)
         {
             if (this.InvokeRequired)
             {
-                SetPosMic setpos = new SetPosMic(SetTextMesssageMic);
+                SetPosMic setpos = new SetPosMic(SetLevelBarMic);
                 this.Invoke(setpos, new object[] { ipos });
             }
             else
@@ -499,15 +499,15 @@ namespace WindowsFormsApp1
             for (int i = 0; i < 1; i++)
             {
                 Thread.Sleep(10);
-                SetTextMesssageMic(dbintMic);
+                SetLevelBarMic(dbintMic);
             }
         }
         private delegate void SetPosMic2(int ipos);
-        private void SetTextMesssageMic2(int ipos)
+        private void SetLevelBarMic2(int ipos)
         {
             if (this.InvokeRequired)
             {
-                SetPosMic2 setpos = new SetPosMic2(SetTextMesssageMic2);
+                SetPosMic2 setpos = new SetPosMic2(SetLevelBarMic2);
                 this.Invoke(setpos, new object[] { ipos });
             }
             else
@@ -520,16 +520,16 @@ namespace WindowsFormsApp1
             for (int i = 0; i < 1; i++)
             {
                 Thread.Sleep(10);
-                SetTextMesssageMic2(dbintMic2);
+                SetLevelBarMic2(dbintMic2);
             }
         }
 
         private delegate void SetPosLine(int ipos);
-        private void SetTextMesssageLine(int ipos)
+        private void SetLevelBarLine(int ipos)
         {
             if (this.InvokeRequired)
             {
-                SetPosLine setpos = new SetPosLine(SetTextMesssageLine);
+                SetPosLine setpos = new SetPosLine(SetLevelBarLine);
                 this.Invoke(setpos, new object[] { ipos });
             }
             else
@@ -542,7 +542,7 @@ namespace WindowsFormsApp1
             for (int i = 0; i < 1; i++)
             {
                 Thread.Sleep(10);
-                SetTextMesssageLine(dbintLine);
+                SetLevelBarLine(dbintLine);
             }
         }
         /// <summary>
